@@ -65,7 +65,7 @@ namespace Sysato.Modules.CopySafeWeb
                             // All four headers must be present and non-empty. If any one is
                             // missing, the request is sent to the refusal page.
                             if (!isArtisDRM || !isArtisDate || !isArtisWidth || !isArtisHeight)
-                                Response.Redirect(Request.Url.GetLeftPart(UriPartial.Authority) + VirtualPathUtility.ToAbsolute("~/DesktopModules/CopySafePDF/download_no.html"));
+                                Response.Redirect(Request.Url.GetLeftPart(UriPartial.Authority) + VirtualPathUtility.ToAbsolute("~/DesktopModules/CopySafeWeb/download_no.html"));
                         }
                         catch (Exception )
                         {
