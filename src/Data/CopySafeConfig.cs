@@ -1,15 +1,16 @@
 namespace Sysato.Modules.CopySafeWeb.Data
 {
+    using System;
     using System.Collections;
 
     /// <summary>
-    /// The module's settings, id and control path, and the flags read from the settings
+    /// The module's settings, id and control path for the request's thread, and the flags read from the settings
     /// </summary>
     public static class CopySafeConfig
     {
-        public static Hashtable Settings;
-        public static int ModuleId;
-        public static string ModulePath;
+        [ThreadStatic] public static Hashtable Settings;
+        [ThreadStatic] public static int ModuleId;
+        [ThreadStatic] public static string ModulePath;
 
         public static bool AllowASPS { get { return Flag("AllowASPS"); } }
         public static bool AllowChrome { get { return Flag("AllowChrome"); } }
