@@ -45,7 +45,7 @@ namespace Sysato.Modules.CopySafeWeb
                 HttpBrowserCapabilities browser = Request.Browser;
                 // The match is case-insensitive. A request with no User-Agent becomes an empty
                 // string, so it counts as not the reader and is let through.
-                bool isArtisReader2 = (Request.UserAgent ?? string.Empty).ToLower().IndexOf("artisreader/2") >= 0 ? true : false;
+                bool isArtisReader2 = (Request.UserAgent ?? string.Empty).ToLower().IndexOf("artisreader/2") >= 0;
                 
                 // The header check applies only when the secure reader is the sole allowed
                 // browser. If any other browser is also allowed, nothing here is rejected.
@@ -57,10 +57,10 @@ namespace Sysato.Modules.CopySafeWeb
                     {
                         try
                         {
-                            bool isArtisDRM = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISDRM"]) ? true : false;
-                            bool isArtisDate = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISDATE"]) ? true : false;
-                            bool isArtisWidth = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISWIDTH"]) ? true : false;
-                            bool isArtisHeight = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISHEIGHT"]) ? true : false;
+                            bool isArtisDRM = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISDRM"]);
+                            bool isArtisDate = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISDATE"]);
+                            bool isArtisWidth = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISWIDTH"]);
+                            bool isArtisHeight = !string.IsNullOrEmpty(Request.ServerVariables["HTTP_ARTISHEIGHT"]);
                             
                             // All four headers must be present and non-empty. If any one is
                             // missing, the request is sent to the refusal page.
