@@ -42,7 +42,6 @@ namespace Sysato.Modules.CopySafeWeb
                 Sysato.Modules.CopySafeWeb.Data.CopySafeConfig.ModuleId = this.ModuleId;
                 Sysato.Modules.CopySafeWeb.Data.CopySafeConfig.ModulePath = this.ControlPath;
 
-                HttpBrowserCapabilities browser = Request.Browser;
                 // The match is case-insensitive. A request with no User-Agent becomes an empty
                 // string, so it counts as not the reader and is let through.
                 bool isArtisReader2 = (Request.UserAgent ?? string.Empty).ToLower().IndexOf("artisreader/2") >= 0;
